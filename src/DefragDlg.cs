@@ -192,9 +192,9 @@ namespace FileDefrag
                 this.Invoke(showFileCount, folder.FullPath);
                 this.Invoke(showClusterCount, 0, fileDetails.ClusterPairs.Count);
 
-                // Once one file fails, later results cannot clear the flag; the && short-circuit
-                // also means later files are not defragmented after a failure.
-                DefragSuccess = DefragSuccess && fileDetails.Defragment(VolumeInfo, defragCallback);
+                // Once one file fails, later results cannot clear the flag; later files are still
+                // defragmented.
+                DefragSuccess = fileDetails.Defragment(VolumeInfo, defragCallback) && DefragSuccess;
                 NumFilesDefragged++;
             }
 

@@ -17,10 +17,23 @@ namespace FileDefrag
         [STAThread]
         static void Main(string[] args)
         {
-            // Any argument at all switches to command-line mode, which skips the trial check, the
-            // nag dialog and the app data folder setup.
+            // Shared data folder under the all-users profile, built from the company and product
+            // constants; CreateDirectory does nothing if it already exists.
+            appDataPath = Environment.GetEnvironmentVariable("ALLUSERSPROFILE") + @"\" + COMPANY_NAME + @"\" + PRODUCT_NAME;
+            Directory.CreateDirectory(appDataPath);
+
+            TrialLimit trialLimit = new TrialLimit(TRIAL_PERIOD);
+
+            // Any argument at all switches to command-line mode, which skips the nag dialog but,
+            // like the window, runs only while the trial has not expired.
             if (args.Length > 0)
             {
+                if (trialLimit.HasExpired())
+                {
+                    Console.WriteLine("The trial period has now expired");
+                    return;
+                }
+
                 CommandLine cmdLine = new CommandLine(args);
 
                 cmdLine.Run();
@@ -30,13 +43,6 @@ namespace FileDefrag
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-     
-            // Shared data folder under the all-users profile, built from the company and product
-            // constants; CreateDirectory does nothing if it already exists.
-            appDataPath = Environment.GetEnvironmentVariable("ALLUSERSPROFILE") + @"\" + COMPANY_NAME + @"\" + PRODUCT_NAME;
-            Directory.CreateDirectory(appDataPath);
-
-            TrialLimit trialLimit = new TrialLimit(TRIAL_PERIOD);
 
             string message;
 
