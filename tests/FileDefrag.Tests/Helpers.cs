@@ -4,6 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FileDefrag;
+using Xunit;
+
+// The tests share one display, the process's environment and the stand-in's volume: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FileDefrag.Tests
 {
