@@ -22,13 +22,14 @@ namespace FileDefrag
         public DateTime Modified { get; private set; }
         public ArrayList ClusterPairs;
 
+        FileSystemInfo Info;
+
         public FileDetails(FileSystemInfo info)
         {
+            Info = info;
             Name = info.Name;
             FullPath = info.FullName;
             IsFolder = info is DirectoryInfo;
-            FileSize = IsFolder ? 0 : (((FileInfo)info).Length + 1023) / 1024;
-            Modified = info.LastWriteTime;
         }
 
         /// <summary>
@@ -49,6 +50,8 @@ namespace FileDefrag
                     fragmentedClusters += pair.BlockSize;
             }
 
+            FileSize = IsFolder ? 0 : (((FileInfo)Info).Length + 1023) / 1024;
+            Modified = Info.LastWriteTime;
             NumFragments = numFragments;
             FragmentationPC = (totalClusters == 0) ? 0 : Math.Round(fragmentedClusters * 100.0 / totalClusters, 2);
             return true;
