@@ -175,7 +175,7 @@ namespace FileDefrag
             // 
             // columnState
             // 
-            this.columnState.Text = "";
+            this.columnState.Text = "State";
             this.columnState.Width = 100;
             // 
             // buttonClose
