@@ -57,9 +57,7 @@ namespace FileDefrag.Tests
             using (TestVolume volume = new TestVolume(1000))
             {
                 volume.AddFolderOfFiles();
-                Form1 form = Ui.OpenMainWindow();
-                Ui.SelectFolder(form, volume.Folder);
-                Ui.Click(form, "toolStripAnalyseMenuItem");
+                Form1 form = Ui.OpenAnalysedFolder(volume.Folder, out _);
                 ListView list = Ui.Get<ListView>(form, "FileListView");
                 list.Items.Cast<ListViewItem>().Single(item => item.Text == "c.bin").Selected = true;
                 string[] extents = null;

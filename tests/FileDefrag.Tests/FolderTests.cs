@@ -46,9 +46,7 @@ namespace FileDefrag.Tests
             using (TestVolume volume = new TestVolume(1000))
             {
                 volume.AddFolderOfFiles();
-                Form1 form = Ui.OpenMainWindow();
-                FolderInfo folder = Ui.SelectFolder(form, volume.Folder);
-                Ui.Click(form, "toolStripAnalyseMenuItem");
+                Form1 form = Ui.OpenAnalysedFolder(volume.Folder, out FolderInfo folder);
 
                 Ui.Click(form, "toolStripDefragMenuItem");
 
@@ -68,9 +66,7 @@ namespace FileDefrag.Tests
                 volume.AddFile("a_big.bin", "0+50 100+50");
                 string small = volume.AddFile("b_small.bin", "60+1 70+1");
                 volume.AddFile("c_left.bin", "80+1 90+1");
-                Form1 form = Ui.OpenMainWindow();
-                Ui.SelectFolder(form, volume.Folder);
-                Ui.Click(form, "toolStripAnalyseMenuItem");
+                Form1 form = Ui.OpenAnalysedFolder(volume.Folder, out _);
                 System.Windows.Forms.ListView list = Ui.Get<System.Windows.Forms.ListView>(form, "FileListView");
                 list.Items[0].Selected = list.Items[1].Selected = true;
                 bool failureShown = false;

@@ -105,6 +105,15 @@ namespace FileDefrag.Tests
             return (FolderInfo)node.Tag;
         }
 
+        /// <summary>The main window with path selected and analysed through the Analyse button.</summary>
+        public static Form1 OpenAnalysedFolder(string path, out FolderInfo folder)
+        {
+            Form1 form = OpenMainWindow();
+            folder = SelectFolder(form, path);
+            Click(form, "toolStripAnalyseMenuItem");
+            return form;
+        }
+
         public static string[] ListedFiles(Form1 form)
         {
             return Get<ListView>(form, "FileListView").Items.Cast<ListViewItem>().Select(item => item.Text).OrderBy(name => name).ToArray();

@@ -24,9 +24,7 @@ namespace FileDefrag.Tests
             using (TestVolume volume = new TestVolume(1000))
             {
                 volume.AddFolderOfFiles();
-                Form1 form = Ui.OpenMainWindow();
-                Ui.SelectFolder(form, volume.Folder);
-                Ui.Click(form, "toolStripAnalyseMenuItem");
+                Form1 form = Ui.OpenAnalysedFolder(volume.Folder, out _);
 
                 ClickColumn(form, 3);
                 ListView list = ClickColumn(form, 3);

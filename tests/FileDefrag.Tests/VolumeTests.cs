@@ -19,6 +19,16 @@ namespace FileDefrag.Tests
             return numFragments;
         }
 
+        // Moves the file on its disk's volume, opened and closed as DefragDlg does.
+        static bool Move(string path, ArrayList clusterPairs, long numClusters)
+        {
+            FolderInfo disk = (FolderInfo)FolderInfo.GetRootFolders()[0];
+            Defrag.VolumeInfo volume = disk.GetVolume();
+            bool moved = Defrag.MoveFile(path, ref clusterPairs, numClusters, volume.hVolume, null);
+            disk.CloseVolume(volume);
+            return moved;
+        }
+
         [Fact]
         public void FragmentedFileIsMovedIntoOneRun()
         {
@@ -30,9 +40,7 @@ namespace FileDefrag.Tests
                 ArrayList clusterPairs;
                 Assert.Equal(3, Scan(file, out clusterPairs));
 
-                Defrag.VolumeInfo disk = ((FolderInfo)FolderInfo.GetRootFolders()[0]).GetVolume();
-                Assert.True(Defrag.MoveFile(file, ref clusterPairs, 9, disk.hVolume, null));
-                Win32.CloseHandle(disk.hVolume);
+                Assert.True(Move(file, clusterPairs, 9));
 
                 Assert.Equal(1, Scan(file, out clusterPairs));
                 // Into the smallest free run with room to spare: 203 to 300, not 102 to 200.
@@ -65,9 +73,7 @@ namespace FileDefrag.Tests
 
                 ArrayList clusterPairs;
                 Scan(file, out clusterPairs);
-                Defrag.VolumeInfo disk = ((FolderInfo)FolderInfo.GetRootFolders()[0]).GetVolume();
-                Assert.False(Defrag.MoveFile(file, ref clusterPairs, 30, disk.hVolume, null));
-                Win32.CloseHandle(disk.hVolume);
+                Assert.False(Move(file, clusterPairs, 30));
 
                 Assert.Equal("0+10 20+10 40+10", volume.Runs(file));
             }
