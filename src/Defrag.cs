@@ -81,7 +81,6 @@ namespace FileDefrag
 
             Int64 startVCN = 0;                                 
             Int64 LastEndLCN = 0;
-            bool bPrevClusterFragmented = false;
             int errorCode = 0;
 
             do
@@ -130,13 +129,12 @@ namespace FileDefrag
                     else
                         vcnlcn.bCompressed = true;
 
-                    // A compressed extent is never counted as a fragment itself.
-                    if (vcnlcn.bFragmented || bPrevClusterFragmented)
+                    // Only an extent that breaks from the one before adds a fragment; an extent
+                    // contiguous with it, or a compressed one, does not.
+                    if (vcnlcn.bFragmented)
                     {
                         if (!vcnlcn.bCompressed)
                             numFragments++;
-
-                        bPrevClusterFragmented = vcnlcn.bFragmented;
                     }
 
                     // A list keeps extents in VCN order, which MoveClusters relies on to lay them

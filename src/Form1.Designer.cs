@@ -46,6 +46,9 @@ namespace FileDefrag {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing) {
+                appRegKey.Close();
+            }
             base.Dispose(disposing);
         }
 

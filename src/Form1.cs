@@ -29,7 +29,7 @@ namespace FileDefrag
         public Form1() {
             InitializeComponent();
 
-            appRegKey = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("EldaRa").CreateSubKey("FileDefrag").CreateSubKey("Settings");
+            appRegKey = Registry.CurrentUser.CreateSubKey(@"Software\EldaRa\FileDefrag\Settings");
             this.appName = Assembly.GetExecutingAssembly().GetName().Name;
 
             Text = Text + " - Trial";
@@ -346,8 +346,11 @@ namespace FileDefrag
         }
 
         private void analyseThisPopupMenuItem_Click(object sender, EventArgs e) {
+            // The toolbar's folder commands are on before any node is selected; they do nothing then.
+            if (FolderTreeView.SelectedNode == null) {
+                return;
+            }
             Cursor = Cursors.WaitCursor;
-            // Assumes a node is selected; with none, SelectedNode is null and this line throws.
             FolderInfo folder = (FolderInfo)FolderTreeView.SelectedNode.Tag;
             AnalyseDlg dlg = new AnalyseDlg(ref folder, false);
             dlg.ShowDialog();
@@ -360,6 +363,9 @@ namespace FileDefrag
         }
 
         private void analyseAllPopupMenuItem1_Click(object sender, EventArgs e) {
+            if (FolderTreeView.SelectedNode == null) {
+                return;
+            }
             Cursor = Cursors.WaitCursor;
             FolderInfo folder = (FolderInfo)FolderTreeView.SelectedNode.Tag;
             AnalyseDlg dlg = new AnalyseDlg(ref folder, true);
@@ -371,6 +377,9 @@ namespace FileDefrag
         }
 
         private void defragThisPopupItem_Click(object sender, EventArgs e) {
+            if (FolderTreeView.SelectedNode == null) {
+                return;
+            }
             Cursor = Cursors.WaitCursor;
             FolderInfo folder = (FolderInfo)FolderTreeView.SelectedNode.Tag;
             DefragDlg dlg = new DefragDlg(ref folder, false);

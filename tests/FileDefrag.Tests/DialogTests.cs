@@ -17,6 +17,11 @@ namespace FileDefrag.Tests
             {
                 volume.AddFolderOfFiles();
                 Form1 form = Ui.OpenMainWindow();
+                // Before any folder is selected, the folder commands do nothing.
+                Ui.Click(form, "toolStripAnalyseMenuItem");
+                Ui.Click(form, "analyseAllToolStripMenuItem");
+                Ui.Click(form, "toolStripDefragMenuItem");
+                Assert.Equal(Cursors.Default, form.Cursor);
                 Ui.SelectFolder(form, volume.Folder);
 
                 Ui.Click(form, "toolStripAnalyseMenuItem");
