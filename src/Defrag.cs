@@ -73,7 +73,7 @@ namespace FileDefrag
 
             // INVALID_HANDLE_VALUE check; the flags request backup semantics so the file opens for
             // reading its layout.
-            if (handle.ToInt32() == -1)      // -1
+            if (handle.ToInt32() == -1)
             {
                 return false;       // ERROR: CreateFile failed.
             }
@@ -111,7 +111,7 @@ namespace FileDefrag
                     vcnlcn.BlockSize = vcnlcn.EndVCN - vcnlcn.StartVCN;
                     vcnlcn.bFragmented = vcnlcn.bCompressed = false;
 
-                    if (extent.Lcn != -1)       // If LCN is not compressed
+                    if (extent.Lcn != LLINVALID)       // If LCN is not compressed
                     {
                         // An extent that does not begin where the previous one ended is a new
                         // fragment; LastEndLCN 0 means no earlier extent, e.g. previous at LCN 500
@@ -146,7 +146,7 @@ namespace FileDefrag
                     startVCN = extent.NextVcn;
                 }
                 
-            } while (errorCode == 0xEA);
+            } while (errorCode == Win32.ERROR_MORE_DATA);
 
             Win32.CloseHandle(handle);
 
@@ -281,7 +281,7 @@ namespace FileDefrag
                             0x22000000,                                 // Backup semantics + NoBuffering
                             IntPtr.Zero);
 
-            if (hFile.ToInt32() == -1)      // -1
+            if (hFile.ToInt32() == -1)
             {
                 return false;       // ERROR: CreateFile failed.
             }

@@ -14,7 +14,7 @@ namespace FileDefrag
         const uint FSCTL_GET_RETRIEVAL_POINTERS = 0x00090073;
         const uint FSCTL_MOVE_FILE = 0x00090074;
 
-        const int ERROR_MORE_DATA = 0xEA;
+        public const int ERROR_MORE_DATA = 0xEA;
 
         // Room for this many extents a call; Defrag.ScanFile asks again while ERROR_MORE_DATA is returned.
         const int EXTENTS_PER_CALL = 32;
