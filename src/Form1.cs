@@ -338,8 +338,6 @@ namespace FileDefrag
                     // mouse, since they read SelectedNode.
                     FolderTreeView.SelectedNode = node;
 
-                    FolderInfo folder = (FolderInfo)node.Tag;
-
                     popupMenuFolderView.Show(FolderTreeView, p);
                 }
             }
@@ -525,7 +523,7 @@ namespace FileDefrag
             // them in a single dialog.
             ArrayList files = new ArrayList(FileListView.SelectedItems.Count);
             foreach (ListViewItem item in FileListView.SelectedItems) {
-                files.Add((FileDetails)item.Tag);
+                files.Add(item.Tag);
             }
 
             DefragDlg dlg = new DefragDlg(ref files, ref folder);
